@@ -99,8 +99,8 @@ namespace IDW
 
         public void setGridValues(double griddx, double griddy)
         {
-            // setList must have run first, because coords is null until then.
-            if (coords.Count == 0) return;
+            // Before setList coords is null, and without measurements there is no grid.
+            if (coords == null || coords.Count == 0) return;
 
             this.griddx = griddx;
             this.griddy = griddy;
@@ -169,7 +169,8 @@ namespace IDW
                 // leaves temp at 1, so every point weighs the same and the result is the plain
                 // mean.
                 for (int i = 0; i < idwPotenz; i++) temp = temp * distance;
-                // A measurement lying exactly on (x, y) is left out of both sums.
+                // The estimate at a measured point is that point's value.
+                if (distance == 0) return coo.W;
                 if (distance > 0)
                 {
                     temp2 = coo.W / temp;
