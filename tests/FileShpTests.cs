@@ -14,7 +14,7 @@ public class FileShpTests
 
     // A file header, then one record per entry: null for a null record, else X, Y and Z
     // followed by an M of 0 that the reader has to pass over.
-    static FileShp Read(int shapetyp, params double[][] records)
+    static byte[] Build(int shapetyp, params double[][] records)
     {
         var body = new MemoryStream();
         var b = new BinaryWriter(body);
@@ -37,18 +37,21 @@ public class FileShpTests
         w.Write(shapetyp);
         for (int i = 0; i < 8; i++) w.Write(0.0);
         w.Write(body.ToArray());
+        return file.ToArray();
+    }
 
-        file.Position = 0;
+    static FileShp Read(byte[] bytes)
+    {
         var shp = new FileShp();
-        shp.readFile(new BinaryReader(file));
+        shp.readFile(new BinaryReader(new MemoryStream(bytes)));
         return shp;
     }
 
     [Fact]
     public void PointZRecordsBecomePointsInFileOrderAndNullRecordsArePassedOver()
     {
-        FileShp shp = Read(FileShpHeader.SHPT_POINTZ,
-            new[] { 100.0, 200.0, 1.5 }, null, new[] { 300.0, 400.0, 2.5 }, new[] { 500.0, 600.0, 3.5 });
+        FileShp shp = Read(Build(FileShpHeader.SHPT_POINTZ,
+            new[] { 100.0, 200.0, 1.5 }, null, new[] { 300.0, 400.0, 2.5 }, new[] { 500.0, 600.0, 3.5 }));
 
         Assert.Equal(FileShpHeader.SHPT_POINTZ, shp.header.shapetyp);
         Assert.Equal(100 + 3 * 44 + 12, shp.header.filelength);
@@ -61,9 +64,24 @@ public class FileShpTests
     [Fact]
     public void OtherShapeTypesGiveNoPoints()
     {
-        FileShp shp = Read(FileShpHeader.SHPT_POINT, new[] { 100.0, 200.0, 1.5 });
+        FileShp shp = Read(Build(FileShpHeader.SHPT_POINT, new[] { 100.0, 200.0, 1.5 }));
 
         Assert.Equal(FileShpHeader.SHPT_POINT, shp.header.shapetyp);
         Assert.Empty(shp.points);
+    }
+
+    [Fact]
+    public void AFileShorterThanItsHeaderSaysThrowsForTheWindowToReport()
+    {
+        byte[] bytes = Build(FileShpHeader.SHPT_POINTM, new[] { 100.0, 200.0, 1.5 }, new[] { 300.0, 400.0, 2.5 });
+
+        Assert.ThrowsAny<System.Exception>(() => Read(bytes[..^10]));
+    }
+
+    [Fact]
+    public void TheHeaderShowsTheFileNameWithoutItsFolder()
+    {
+        Assert.Equal("punkte.shp", Basis.getFilename(@"C:\Daten\punkte.shp"));
+        Assert.Equal("punkte.shp", Basis.getFilename("punkte.shp"));
     }
 }
