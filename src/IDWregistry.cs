@@ -11,7 +11,8 @@ namespace IDW
         public static string C_REG_ADR = @"SOFTWARE\Soltanix\IDW";
         public const int MAXGRIDCOLORS = 10;
         /// <summary>
-        /// Always ten slots; maxgridcolors says how many of them are loaded from the registry.
+        /// Always ten slots, all loaded from the registry; maxgridcolors says how many of them the
+        /// grid uses.
         /// </summary>
         private static SolidColorBrush[] gridColors = new SolidColorBrush[MAXGRIDCOLORS];
         private static int markersize = 5;
@@ -65,30 +66,13 @@ namespace IDW
             if (value > 0) markersize = value;
             value = Basis.ReadRegInt(C_REG_ADR, "gridmarkersize");
             if (value > 0) gridmarkersize = value;
-            // Writes all ten defaults to the registry before reading back. Because setGridColors
-            // also writes, any saved colours are overwritten here on every start, so the loop
-            // below reads these defaults again.
-            setGridColors(0, new SolidColorBrush(Color.FromArgb(255, 218, 252, 254)));
-            setGridColors(1, new SolidColorBrush(Color.FromArgb(255, 143, 247, 252)));
-            setGridColors(2, new SolidColorBrush(Color.FromArgb(255, 29, 239, 250)));
-            setGridColors(3, new SolidColorBrush(Color.FromArgb(255, 92, 113, 252)));
-            setGridColors(4, new SolidColorBrush(Color.FromArgb(255, 4, 32, 227)));
-            setGridColors(5, new SolidColorBrush(Color.FromArgb(255, 254, 218, 252)));
-            setGridColors(6, new SolidColorBrush(Color.FromArgb(255, 252, 143, 247)));
-            setGridColors(7, new SolidColorBrush(Color.FromArgb(255, 250, 29, 239)));
-            setGridColors(8, new SolidColorBrush(Color.FromArgb(255, 252, 92, 113)));
-            setGridColors(9, new SolidColorBrush(Color.FromArgb(255, 227, 4, 32)));
-
-
-
             value = Basis.ReadRegInt(C_REG_ADR, "maxgridcolors");
             if (value > 0)
             {
                 maxgridcolors = value;
-                // No upper limit is checked here; a stored value above MAXGRIDCOLORS makes
-                // gridColors[i] throw inside the static constructor. Casting to byte keeps only
-                // the low 8 bits, e.g. 300 becomes 44.
-                for (int i = 0; i < maxgridcolors; i++)
+                // Later starts read every slot that the first start or setGridColors stored.
+                // Casting to byte keeps only the low 8 bits, e.g. 300 becomes 44.
+                for (int i = 0; i < MAXGRIDCOLORS; i++)
                 {
                     byte subred = (byte)Basis.ReadRegInt(C_REG_ADR, "gridcolorred" + i);
                     byte subgreen = (byte)Basis.ReadRegInt(C_REG_ADR, "gridcolorgreen" + i);
@@ -99,8 +83,18 @@ namespace IDW
             }
             else
             {
-                // First start: store the default count so the next start loads colours from the
-                // registry.
+                // First start: store the default colours and count so the next start loads them
+                // from the registry.
+                setGridColors(0, new SolidColorBrush(Color.FromArgb(255, 218, 252, 254)));
+                setGridColors(1, new SolidColorBrush(Color.FromArgb(255, 143, 247, 252)));
+                setGridColors(2, new SolidColorBrush(Color.FromArgb(255, 29, 239, 250)));
+                setGridColors(3, new SolidColorBrush(Color.FromArgb(255, 92, 113, 252)));
+                setGridColors(4, new SolidColorBrush(Color.FromArgb(255, 4, 32, 227)));
+                setGridColors(5, new SolidColorBrush(Color.FromArgb(255, 254, 218, 252)));
+                setGridColors(6, new SolidColorBrush(Color.FromArgb(255, 252, 143, 247)));
+                setGridColors(7, new SolidColorBrush(Color.FromArgb(255, 250, 29, 239)));
+                setGridColors(8, new SolidColorBrush(Color.FromArgb(255, 252, 92, 113)));
+                setGridColors(9, new SolidColorBrush(Color.FromArgb(255, 227, 4, 32)));
                 maxgridcolors = 5;
                 Basis.WriteRegInt(C_REG_ADR, "maxgridcolors", maxgridcolors);
             }

@@ -99,6 +99,16 @@ namespace IDW
             graphic.InvalidateVisual();
         }
 
+        private void Settings_Click(object sender, RoutedEventArgs e)
+        {
+            SettingsWindow settings = new SettingsWindow();
+            settings.Owner = this;
+            if (settings.ShowDialog() != true) return;
+            setFonts();
+            graphic.setGridColors();
+            graphic.InvalidateVisual();
+        }
+
         public void setCoords(double x, double y)
         {
             tCoords.Text = "x: " + x.ToString("0.00") + "   y: " + y.ToString("0.00");

@@ -136,9 +136,9 @@ namespace IDW
                         }
             }
             
-            // Splits the value range into five equal bands. With values from 10 to 60 the upper
-            // bounds start 10, 20, 30, 40, 50.
-            double intervall = (maxw - minw) / 5;
+            // Splits the value range into one band per grid colour. With five colours and values
+            // from 10 to 60 the upper bounds start 10, 20, 30, 40, 50.
+            double intervall = (maxw - minw) / IDWregistry.Maxgridcolors;
             gridIntervalls.Clear();
             for (int intervallNr = 0; intervallNr < IDWregistry.Maxgridcolors; intervallNr++)
             {
@@ -286,9 +286,9 @@ namespace IDW
 
         private void drawGridPoint(DrawingContext dc, double x, double y, double w)
         {
-            int brushPos = 4;
+            int brushPos = IDWregistry.Maxgridcolors - 1;
             // Takes the first band whose upper bound is at least w. Values above every bound keep
-            // colour index 4.
+            // the last colour.
             for (int intervallNr = 0; intervallNr < IDWregistry.Maxgridcolors; intervallNr++)
             {
                 if (w <= gridIntervalls[intervallNr])
