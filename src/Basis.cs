@@ -570,6 +570,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = rk.GetValue(KeyName).ToString();
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -604,6 +605,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = (long)(Convert.ToUInt64(rk.GetValue(KeyName).ToString()));
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -637,6 +639,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = Convert.ToInt32(rk.GetValue(KeyName).ToString());
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -670,6 +673,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = Convert.ToUInt64(rk.GetValue(KeyName).ToString());
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -703,6 +707,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = Convert.ToDouble(rk.GetValue(KeyName).ToString());
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -737,6 +742,7 @@ namespace IDW
                     // you can get and display the value
                     rueck = ((int)rk.GetValue(KeyName) == 1) ? true : false;
                 }
+                rk.Close();
                 return rueck;
             }
             catch (Exception er)
@@ -773,6 +779,7 @@ namespace IDW
                 RegistryKey rk = Registry.CurrentUser.CreateSubKey(root);
                 if (rk == null) return false;
                 rk.SetValue(KeyName, Value, RegistryValueKind.String);
+                rk.Close();
                 return true;
 
             }
@@ -794,6 +801,7 @@ namespace IDW
                 // The ulong is stored as a DWORD; a value that does not fit in 32 bits makes
                 // SetValue throw, which the catch turns into false.
                 rk.SetValue(KeyName, Value, RegistryValueKind.DWord);
+                rk.Close();
                 return true;
 
             }
@@ -813,6 +821,7 @@ namespace IDW
                 RegistryKey rk = Registry.CurrentUser.CreateSubKey(root);
                 if (rk == null) return false;
                 rk.SetValue(KeyName, Value, RegistryValueKind.DWord);
+                rk.Close();
                 return true;
 
 
@@ -836,6 +845,7 @@ namespace IDW
                 // The double is stored as text in the current culture; ReadRegDouble reads it back
                 // the same way.
                 rk.SetValue(KeyName, Value.ToString(), RegistryValueKind.String);
+                rk.Close();
                 return true;
 
             }
@@ -859,6 +869,7 @@ namespace IDW
                     rk.SetValue(KeyName, 1, RegistryValueKind.DWord);
                 else
                     rk.SetValue(KeyName, 0, RegistryValueKind.DWord);
+                rk.Close();
                 return true;
 
             }
@@ -894,9 +905,7 @@ namespace IDW
 
         public static bool tryDecimalPosNeg(string error, TextBox tItem, out decimal deci)
         {
-            // The name says negatives are allowed, but without AllowLeadingSign "-1" still fails
-            // to parse here, unlike in Check.tryDecimalPosNeg.
-            if (!decimal.TryParse(tItem.Text.Trim().Replace(',', '.'), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out deci))
+            if (!decimal.TryParse(tItem.Text.Trim().Replace(',', '.'), System.Globalization.NumberStyles.AllowDecimalPoint | System.Globalization.NumberStyles.AllowLeadingSign, System.Globalization.CultureInfo.InvariantCulture, out deci))
             {
                 Basis.ErrorMsg(error, Global.HINWEIS);
                 tItem.Focus();

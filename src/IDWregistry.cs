@@ -69,7 +69,9 @@ namespace IDW
             value = Basis.ReadRegInt(C_REG_ADR, "maxgridcolors");
             if (value > 0)
             {
-                maxgridcolors = value;
+                // A count above MAXGRIDCOLORS, stored before the setter refused it, is cut to the
+                // slots there are.
+                maxgridcolors = System.Math.Min(value, MAXGRIDCOLORS);
                 // Later starts read every slot that the first start or setGridColors stored.
                 // Casting to byte keeps only the low 8 bits, e.g. 300 becomes 44.
                 for (int i = 0; i < MAXGRIDCOLORS; i++)
@@ -137,9 +139,8 @@ namespace IDW
             get { return maxgridcolors; }
             set
             {
-                // No upper limit here; a value above MAXGRIDCOLORS is saved and is read back at
-                // the next start.
-                if (value > 0)
+                // Only 1 to MAXGRIDCOLORS colours exist; other values are ignored.
+                if (value > 0 && value <= MAXGRIDCOLORS)
                 {
                     maxgridcolors = value;
                     Basis.WriteRegInt(C_REG_ADR, "maxgridcolors", maxgridcolors);

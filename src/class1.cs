@@ -117,10 +117,12 @@ namespace IDW
                 }
 
             minw = -1; maxw = -1;
+            bool first = true;
             foreach (WeightedPoint wert in listegrid)
             {
-                if(minw  == -1)
+                if(first)
                 {
+                    first = false;
                     minw = wert.W;
                     maxw = wert.W;
                 }
@@ -137,12 +139,12 @@ namespace IDW
             }
             
             // Splits the value range into one band per grid colour. With five colours and values
-            // from 10 to 60 the upper bounds start 10, 20, 30, 40, 50.
+            // from 10 to 60 the upper bounds are 20, 30, 40, 50, 60.
             double intervall = (maxw - minw) / IDWregistry.Maxgridcolors;
             gridIntervalls.Clear();
             for (int intervallNr = 0; intervallNr < IDWregistry.Maxgridcolors; intervallNr++)
             {
-                gridIntervalls.Add(minw + intervall * intervallNr);
+                gridIntervalls.Add(minw + intervall * (intervallNr + 1));
             }
         }
 
@@ -235,7 +237,7 @@ namespace IDW
             }
 
             //Runden auf 100
-            xmin = (int)(xmin / 100) * 100;
+            xmin = Math.Floor(xmin / 100) * 100;
             ymin = ((int)(ymin / 100) - 1) * 100;
             xmax = ((int)(xmax / 100) + 2) * 100;
             ymax = ((int)(ymax / 100) + 2) * 100;
