@@ -157,28 +157,25 @@ namespace IDW
         private double calcIDW(double x, double y)
         {
             double distance = 0;
-            double temp;
-            double temp2;
+            double distancePotenz;
             double wert = 0;
             double nenner = 0;
             foreach (WeightedPoint coo in coords)
             {
-                double diffx = x - coo.X;
-                double diffy = y - coo.Y;
-                distance = Math.Sqrt(diffx * diffx + diffy * diffy);
-                temp = 1;
+                double dx = x - coo.X;
+                double dy = y - coo.Y;
+                distance = Math.Sqrt(dx * dx + dy * dy);
+                distancePotenz = 1;
                 // Repeated multiplication supports only whole, non-negative powers. A power of 0
-                // leaves temp at 1, so every point weighs the same and the result is the plain
-                // mean.
-                for (int i = 0; i < idwPotenz; i++) temp = temp * distance;
+                // leaves distancePotenz at 1, so every point weighs the same and the result is the
+                // plain mean.
+                for (int i = 0; i < idwPotenz; i++) distancePotenz = distancePotenz * distance;
                 // The estimate at a measured point is that point's value.
                 if (distance == 0) return coo.W;
                 if (distance > 0)
                 {
-                    temp2 = coo.W / temp;
-                    wert = wert + temp2;
-                    double nenn = 1 / temp;
-                    nenner = nenner + nenn;
+                    wert = wert + coo.W / distancePotenz;
+                    nenner = nenner + 1 / distancePotenz;
                 }
             }
             return wert / nenner;
@@ -302,10 +299,10 @@ namespace IDW
             Pen pen = penGrids[brushPos];
             Brush brush = brushGrids[brushPos];
 
-            int yy = GOWandleX(x);
-            int yx = GOWandleY(y);
+            int pixelX = GOWandleX(x);
+            int pixelY = GOWandleY(y);
 
-            dc.DrawEllipse(brush, pen, new System.Windows.Point(yy, yx), IDWregistry.Gridmarkersize, IDWregistry.Gridmarkersize);
+            dc.DrawEllipse(brush, pen, new System.Windows.Point(pixelX, pixelY), IDWregistry.Gridmarkersize, IDWregistry.Gridmarkersize);
 
         }
 
@@ -313,11 +310,11 @@ namespace IDW
         private void drawPoint(DrawingContext dc, double x, double y, string value)
         {
 
-            int yx = GOWandleX(x);
-            int yy = GOWandleY(y);
+            int pixelX = GOWandleX(x);
+            int pixelY = GOWandleY(y);
 
-            dc.DrawLine(penBlue, new System.Windows.Point(yx - IDWregistry.Markersize, yy), new System.Windows.Point(yx + IDWregistry.Markersize, yy));
-            dc.DrawLine(penBlue, new System.Windows.Point(yx, yy - IDWregistry.Markersize), new System.Windows.Point(yx, yy + IDWregistry.Markersize));
+            dc.DrawLine(penBlue, new System.Windows.Point(pixelX - IDWregistry.Markersize, pixelY), new System.Windows.Point(pixelX + IDWregistry.Markersize, pixelY));
+            dc.DrawLine(penBlue, new System.Windows.Point(pixelX, pixelY - IDWregistry.Markersize), new System.Windows.Point(pixelX, pixelY + IDWregistry.Markersize));
 
             if (withValues)
             {
@@ -327,9 +324,7 @@ namespace IDW
                         new Typeface("Verdana"),
                         IDWregistry.GraphicFont,
                         new SolidColorBrush(Colors.Black));
-                double laenge = t.Width;
-                laenge = 3;
-                dc.DrawText(t, new System.Windows.Point(yx + laenge, yy));
+                dc.DrawText(t, new System.Windows.Point(pixelX + 3, pixelY));
             }
         }
 
