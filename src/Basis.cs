@@ -35,10 +35,7 @@ namespace IDW
             int width = Basis.ReadRegInt(regadr, title + "_Width1");
             int height = Basis.ReadRegInt(regadr, title + "_Height1");
 
-            // The primary screen sizes read here are not used; the test below works on the virtual
-            // screen, which spans all monitors.
-            double hsystem = SystemParameters.PrimaryScreenWidth;
-            double vsystem = SystemParameters.PrimaryScreenHeight;
+            // The test below works on the virtual screen, which spans all monitors.
             int displayleft = (int)SystemParameters.VirtualScreenLeft;
             int displaywidth = (int)SystemParameters.VirtualScreenWidth;
             int displayheight = (int)SystemParameters.VirtualScreenHeight;
@@ -74,12 +71,6 @@ namespace IDW
             // aus Registry holen
             int width = Basis.ReadRegInt(regadr, title + "_Width1");
             int height = Basis.ReadRegInt(regadr, title + "_Height1");
-
-            double hsystem = SystemParameters.PrimaryScreenWidth;
-            double vsystem = SystemParameters.PrimaryScreenHeight;
-            // These values are read but unused; only the stored width decides what happens below.
-            double displayleft = SystemParameters.VirtualScreenWidth;
-            double displayheight = SystemParameters.VirtualScreenHeight;
 
             // wenn Daten aus Registry plausibel sind
             if (width > 50)
@@ -168,7 +159,6 @@ namespace IDW
             if (input != null)
                 return input
                 .Replace("ä", "&#228;")
-                .Replace("ä", "&#228;")
                 .Replace("Ä", "&#196;")
                 .Replace("ö", "&#246;")
                 .Replace("Ö", "&#214;")
@@ -192,11 +182,11 @@ namespace IDW
         public static string getProgPath()
         {
             string progPath;
-            string[] args_0 = Environment.GetCommandLineArgs();
+            string[] args = Environment.GetCommandLineArgs();
 
             // The first command line argument is the program path; everything after its last
             // backslash is cut off. With no backslash, pos is -1 and the result becomes just "\".
-            progPath = args_0[0];
+            progPath = args[0];
             int pos;
             pos = progPath.LastIndexOf("\\");
             progPath = progPath.Substring(0, pos + 1);
@@ -384,12 +374,12 @@ namespace IDW
         {
             // The path part keeps its trailing backslash, so path + filename gives the input
             // again. Only "\" counts as a separator, not "/".
-            int pos3 = pathFilename.LastIndexOf("\\");
+            int pos = pathFilename.LastIndexOf("\\");
 
-            if (pos3 >= 0)
+            if (pos >= 0)
             {
-                path = pathFilename.Substring(0, pos3 + 1);
-                filename = pathFilename.Substring(pos3 + 1);
+                path = pathFilename.Substring(0, pos + 1);
+                filename = pathFilename.Substring(pos + 1);
             }
             else
             {
@@ -417,23 +407,23 @@ namespace IDW
             string s = sPathFilename;
             // The path is split off first, so a dot inside a folder name is never taken as the
             // extension.
-            int pos3 = s.LastIndexOf('\\');
+            int pos = s.LastIndexOf('\\');
 
-            if (pos3 >= 0)
+            if (pos >= 0)
             {
-                path = s.Substring(0, pos3 + 1);
-                s = s.Substring(pos3 + 1);
+                path = s.Substring(0, pos + 1);
+                s = s.Substring(pos + 1);
             }
             else
                 path = "";
 
             // The extension keeps its dot and starts at the last one, e.g. "a.tar.gz" gives name
             // "a.tar" and ext ".gz". A name starting with a dot gives an empty name.
-            pos3 = s.LastIndexOf('.');
-            if (pos3 >= 0)
+            pos = s.LastIndexOf('.');
+            if (pos >= 0)
             {
-                name = s.Substring(0, pos3);
-                ext = s.Substring(pos3);
+                name = s.Substring(0, pos);
+                ext = s.Substring(pos);
             }
             else
             {
@@ -507,10 +497,10 @@ namespace IDW
         {
             // Same path rule as splitFilename: the result ends with "\", or is empty when there is
             // no backslash.
-            int pos3 = filename.LastIndexOf("\\");
-            if (pos3 >= 0)
+            int pos = filename.LastIndexOf("\\");
+            if (pos >= 0)
             {
-                return filename.Substring(0, pos3 + 1);
+                return filename.Substring(0, pos + 1);
             }
             else
                 return "";
@@ -519,11 +509,10 @@ namespace IDW
         public static string getFilename(string sPathFilename)
         {
 
-            string s = sPathFilename;
-            int pos3 = s.LastIndexOf('\\');
+            int pos = sPathFilename.LastIndexOf('\\');
 
-            if (pos3 >= 0)
-                return s.Substring(pos3 + 1);
+            if (pos >= 0)
+                return sPathFilename.Substring(pos + 1);
             else
                 return sPathFilename;
         }
@@ -603,7 +592,7 @@ namespace IDW
                 else
                 {
                     // you can get and display the value
-                    rueck = (long)(Convert.ToUInt64(rk.GetValue(KeyName).ToString()));
+                    rueck = (long)Convert.ToUInt64(rk.GetValue(KeyName).ToString());
                 }
                 rk.Close();
                 return rueck;
@@ -740,7 +729,7 @@ namespace IDW
                 else
                 {
                     // you can get and display the value
-                    rueck = ((int)rk.GetValue(KeyName) == 1) ? true : false;
+                    rueck = (int)rk.GetValue(KeyName) == 1;
                 }
                 rk.Close();
                 return rueck;
@@ -941,7 +930,7 @@ namespace IDW
                 tItem.Focus();
                 return false;
             }
-            if (iValue < 0.0M)
+            if (iValue < 0)
             {
                 Basis.ErrorMsg("Bitte geben Sie einen positiven Wert ein", Global.HINWEIS);
                 tItem.Focus();

@@ -19,9 +19,7 @@ namespace IDW
         /// <returns></returns>
         public static bool tryDecimal(string text, out decimal deci)
         {
-            // Setting deci first is needed by the compiler; TryParse sets it again and leaves it 0
-            // on failure.
-            deci = 0.0M;
+            // TryParse leaves deci 0 on failure.
             if (!decimal.TryParse(text.Trim().Replace(',', '.'), NumberStyles.AllowDecimalPoint, CultureInfo.InvariantCulture, out deci))
             {
                 Basis.ErrorMsg("Fehlerhafte Eingabe" + Global.crlf + text, Global.HINWEIS);
@@ -37,7 +35,6 @@ namespace IDW
 
         public static bool tryDecimalPosNeg(string text, out decimal deci)
         {
-            deci = 0.0M;
             // AllowLeadingSign lets "-2,5" parse to -2.5; no sign check follows.
             if (!decimal.TryParse(text.Trim().Replace(',', '.'), NumberStyles.AllowDecimalPoint | NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out deci))
             {
@@ -114,7 +111,7 @@ namespace IDW
                 tItem.Focus();
                 return false;
             }
-            if (iValue < 0.0M)
+            if (iValue < 0)
             {
                 Basis.ErrorMsg("Bitte geben Sie einen posiviten Wert ein" + Global.crlf + tItem.Text, Global.HINWEIS);
                 tItem.Focus();
