@@ -98,9 +98,9 @@ namespace IDW
 
         public string getValues()
         {
-            return "filecode: " + filecode + "\r\n" +
-                "filelength: " + filelength + "\r\n" +
-                "version: " + version + "\r\n" +
+            return "filecode: " + filecode + Global.crlf +
+                "filelength: " + filelength + Global.crlf +
+                "version: " + version + Global.crlf +
                 "shapetyp: " + shapetyp;
         }
     }
