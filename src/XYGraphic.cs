@@ -116,7 +116,6 @@ namespace IDW
                     listegrid.Add(w);
                 }
 
-            minw = -1; maxw = -1;
             bool first = true;
             foreach (WeightedPoint wert in listegrid)
             {
